@@ -33,7 +33,7 @@ namespace ProReportMethods
             if (dNum > 9999999999999.99)
                 return "超出范围的人民币值";
 
-            if (dNum == 0)
+            if (Convert.ToInt64(dNum * 100) == 0)
             {
                 return "零元";
             }
@@ -55,8 +55,6 @@ namespace ProReportMethods
                     strTmpResult += (nNum + Type);
                 else
                 {
-                    // strTmpResult is still null when the leading digit is zero. That only happens
-                    // when dNum is below 0.01 but not zero, and EndsWith on null then throws.
                     if (Type == "亿" || Type == "万" || Type == "元" || Type == "零")
                     {
                         // A group marker is about to be added, so a dangling 零 before it is
