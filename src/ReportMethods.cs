@@ -37,6 +37,9 @@ namespace ProReportMethods
             {
                 return "零元";
             }
+            // Negative amounts are out of range here; the decimal overload adds 负 itself.
+            if (dNum < 0)
+                return "超出范围的人民币值";
             // Scales to whole fen, e.g. 12.34 becomes "1234". Convert.ToInt64 rounds to the
             // nearest even value, so 0.005 becomes "0" or "1" by that rule rather than being cut
             // off.
@@ -199,7 +202,7 @@ namespace ProReportMethods
             {
                 if (acountType == AcountType.Ge)
                 {
-                    if (strResult.Substring(0, strResult.IndexOf("元")).Substring(0, 1) == "零")
+                    if (strResult.Substring(0, strResult.IndexOf("元")).Substring(0, 1) == "零" && strResult.IndexOf("元") > 1)
                         strResult = strResult.Substring(1);
                     return strResult.Substring(0, strResult.IndexOf("元"));
                 }

@@ -26,6 +26,7 @@ namespace ProReportMethods.Tests
             Assert.Equal("传入参数非数字！", ReportMethods.ConvertToChineseNum("abc"));
             Assert.Equal("传入参数非数字！", ReportMethods.ConvertToChineseNum(""));
             Assert.Equal("超出范围的人民币值", ReportMethods.ConvertToChineseNum("10000000000000"));
+            Assert.Equal("超出范围的人民币值", ReportMethods.ConvertToChineseNum("-5"));
         }
 
         [Fact]
