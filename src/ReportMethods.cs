@@ -43,7 +43,7 @@ namespace ProReportMethods
             // Scales to whole fen, e.g. 12.34 becomes "1234". Convert.ToInt64 rounds to the
             // nearest even value, so 0.005 becomes "0" or "1" by that rule rather than being cut
             // off.
-            string strM = Convert.ToInt64((dNum * 100)).ToString();
+            string strM = Convert.ToInt64(dNum * 100).ToString();
             int iLen = strM.Length;
             for (int i = 0; i < iLen; i++)
             {
@@ -228,8 +228,7 @@ namespace ProReportMethods
         {
             if (dInput < 0)
             {
-                decimal dTemp = 0 - dInput;
-                return "负" + ConvertToChineseNum(Convert.ToString(dTemp));
+                return "负" + ConvertToChineseNum(Convert.ToString(-dInput));
             }
             return ConvertToChineseNum(Convert.ToString(dInput));
         }
@@ -266,7 +265,7 @@ namespace ProReportMethods
             string strAddRess = "";
             // Phone and mobile are joined by a space. Trim removes that space when either one is
             // empty.
-            string strTel = Convert.ToString(strPhone + " " + strMobile).Trim();
+            string strTel = (strPhone + " " + strMobile).Trim();
             if (strAddr.Trim() == "" && strTel.Trim() == "")
             {
                 strAddRess = "";
