@@ -823,38 +823,28 @@ namespace ProReportMethods
                     return "";
 
 
-                string strrmb = "零";
-                string strrmb1 = "壹";
-                string strrmb2 = "贰";
-                string strrmb3 = "叁";
-                string strrmb4 = "肆";
-                string strrmb5 = "伍";
-                string strrmb6 = "陆";
-                string strrmb7 = "柒";
-                string strrmb8 = "捌";
-                string strrmb9 = "玖";
                 switch (iNumOne)
                 {
                     case 0:
-                        return strrmb;
+                        return "零";
                     case 1:
-                        return strrmb1;
+                        return "壹";
                     case 2:
-                        return strrmb2;
+                        return "贰";
                     case 3:
-                        return strrmb3;
+                        return "叁";
                     case 4:
-                        return strrmb4;
+                        return "肆";
                     case 5:
-                        return strrmb5;
+                        return "伍";
                     case 6:
-                        return strrmb6;
+                        return "陆";
                     case 7:
-                        return strrmb7;
+                        return "柒";
                     case 8:
-                        return strrmb8;
+                        return "捌";
                     case 9:
-                        return strrmb9;
+                        return "玖";
                 }
                 return "";
             }
